@@ -1,0 +1,4 @@
+using System.Windows;
+namespace GetActivities {   
+    public partial class App : Application {
+} }
