@@ -67,7 +67,7 @@ namespace GetActivities {
                 });
 
             // Resolve Zone
-            this.dataConnector.TimeZoneInfoProviderResolved.LocalTimeZoneId = System.TimeZone.CurrentTimeZone.StandardName;
+            this.dataConnector.TimeZoneInfoProviderResolved.LocalTimeZoneId = TimeZoneInfo.Local.Id;
 
             // Gave the data connector the data associated with the Resources, Resource Calendars and Acitivities
             this.dataConnector.ResourceItemsSource = this.resources;
