@@ -88,7 +88,7 @@ namespace GetActivities {
 
             // Query uses calendars[0], which is "cal1", so only that calendar's appointments are
             // returned; the range 00:00:00 to 23:59:59 covers today's single daily occurrence.
-            var activityQuery = this.dataManager.GetActivities(new ActivityQuery(ActivityTypes.Appointment, new DateRange(start, end), this.calendars[0]));
+            var queryResult = this.dataManager.GetActivities(new ActivityQuery(ActivityTypes.Appointment, new DateRange(start, end), this.calendars[0]));
 
             string mapping = "";
 
@@ -96,7 +96,7 @@ namespace GetActivities {
 
             // Activities may be filled asynchronously by the data manager, so a click right after
             // load could list fewer items than exist.
-            foreach (Appointment appointment in activityQuery.Activities) {
+            foreach (Appointment appointment in queryResult.Activities) {
                 mapping = mapping + iCount + ": " + appointment.Subject + "\n";
                 ++iCount;
             }
