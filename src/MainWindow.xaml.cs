@@ -90,19 +90,19 @@ namespace GetActivities {
             // returned; the range 00:00:00 to 23:59:59 covers today's single daily occurrence.
             var queryResult = this.dataManager.GetActivities(new ActivityQuery(ActivityTypes.Appointment, new DateRange(start, end), this.calendars[0]));
 
-            string mapping = "";
+            string message = "";
 
             int iCount = 1;
 
             // Activities may be filled asynchronously by the data manager, so a click right after
             // load could list fewer items than exist.
             foreach (Appointment appointment in queryResult.Activities) {
-                mapping = mapping + iCount + ": " + appointment.Subject + "\n";
+                message = message + iCount + ": " + appointment.Subject + "\n";
                 ++iCount;
             }
-            // With no matching appointments, mapping stays empty and the message box shows no
+            // With no matching appointments, message stays empty and the message box shows no
             // text.
-            MessageBox.Show(mapping);
+            MessageBox.Show(message);
         }
 
     }
